@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class enemyHelicopter_js : MonoBehaviour
+{
+	public GameObject sceneManager = null;
+	public float enemySpeed = 1f;
+	public Transform enemyExplosion = null;
+	public Transform enemyExplostionPosition = null;
+	public Transform enemyExplosionSound = null;
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		transform.Translate(0f, 0f, -(enemySpeed * Time.deltaTime));
+		float cameraDistance = transform.position.x - Camera.main.transform.position.x;
+		float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1f, 0f, cameraDistance)).x;
+		if (!(transform.position.x >= rightB - 70f))
+		{
+			return;
+		}
+		float newX = rightB + 70f;
+		Vector3 position = transform.position;
+		position.x = newX;
+		transform.position = position;
+		int newZ = 0;
+		Vector3 position2 = transform.position;
+		position2.z = newZ;
+		transform.position = position2;
+		int newY = UnityEngine.Random.Range(12, 50);
+		Vector3 position3 = transform.position;
+		position3.y = newY;
+		transform.position = position3;
+	}
+
+	public virtual IEnumerator OnTriggerEnter(Collider other)
+	{
+		if (GameObject.FindWithTag("Player") != null && other.tag == "launcher")
+		{
+			Destroy(GameObject.FindWithTag("launcher"));
+			Instantiate(enemyExplosion, enemyExplostionPosition.position, enemyExplostionPosition.rotation);
+			Instantiate(enemyExplosionSound, enemyExplostionPosition.position, enemyExplostionPosition.rotation);
+			sceneManager_js sceneManager_js = (sceneManager_js)sceneManager.GetComponent(typeof(sceneManager_js));
+			sceneManager_js.addBonusGold();
+			collider.isTrigger = true;
+			yield return new WaitForSeconds(1f);
+			Destroy(GameObject.FindWithTag("enemyFireClone"));
+			Destroy(GameObject.FindWithTag("enemySound"));
+			float cameraDistance = transform.position.x - Camera.main.transform.position.x;
+			float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1f, 0f, cameraDistance)).x;
+			float newX = rightB + 70f;
+			Vector3 position = transform.position;
+			position.x = newX;
+			transform.position = position;
+			int newZ = 0;
+			Vector3 position2 = transform.position;
+			position2.z = newZ;
+			transform.position = position2;
+			int newY = UnityEngine.Random.Range(12, 50);
+			Vector3 position3 = transform.position;
+			position3.y = newY;
+			transform.position = position3;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
