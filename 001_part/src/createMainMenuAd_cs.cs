@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class createMainMenuAd_cs : MonoBehaviour
 {
+    private string _appId;
+
     /// <summary>
     /// Unity builds MonoBehaviours itself, so this constructor only presets the app ID used by
     /// Start.

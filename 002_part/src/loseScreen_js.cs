@@ -23,6 +23,11 @@ public class loseScreen_js : MonoBehaviour
 	
 	public virtual void Start (  )
 	{
+		// The survival score of this run becomes the high score when it is higher.
+		if (sceneManager_js.gameTime > mainMenu_js.HighestScore)
+		{
+			mainMenu_js.HighestScore = sceneManager_js.gameTime;
+		}
 	}
 	
 	public virtual void Update (  )

@@ -31,7 +31,7 @@ public class mainCamera_js : MonoBehaviour
 		{
 			if (loadLevel == "scene_Level02")
 			{
-				LevelFullScreen_js.Level2Locked = true;
+				levelSelector_js.Level2Locked = false;
 				verticalTank_js.placeone = false;
 				// Records completion in PlayerPrefs and saves at once so it survives a restart.
 				PlayerPrefs.SetInt("Level02", 1);
@@ -39,7 +39,7 @@ public class mainCamera_js : MonoBehaviour
 			}
 			if (loadLevel == "scene_Level03")
 			{
-				LevelFullScreen_js.Level3Locked = true;
+				levelSelector_js.Level3Locked = false;
 				verticalDoubleTanker_js.placeone = false;
 				PlayerPrefs.SetInt("Level03", 1);
 				PlayerPrefs.Save();

@@ -3,13 +3,16 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
-public class js_sceneManager : MonoBehaviour
+public class sceneManager_js : MonoBehaviour
 {
     // Public variables
     [NonSerialized]
     public static float gameTime;
     [NonSerialized]
     public static int score;
+    // The run's gold, banked into mainMenu_js.TotalGoldAvail at a crash.
+    [NonSerialized]
+    public static int gold;
     public GameObject checkGameObject;
     // Gui Texture Draw Position
     public Vector2 scorePosition;
@@ -63,5 +66,23 @@ public class js_sceneManager : MonoBehaviour
     public void addScore()
     {
         score = score + 1;
+    }
+
+    // A helicopter or an enemy tank shot down.
+    public void addBonusGold()
+    {
+        gold += 5;
+    }
+
+    // A vertical tanker or the double tanks shot down.
+    public void addBonusGoldPlus()
+    {
+        gold += 10;
+    }
+
+    // A gift box picked up.
+    public void giftBoxContent()
+    {
+        gold += 25;
     }
 }

@@ -1,0 +1,8 @@
+using System;
+using UnityEngine;
+
+// The base of TimerGUI; no member of its own is used.
+[Serializable]
+public class TextureGUI
+{
+}
