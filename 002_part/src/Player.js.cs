@@ -21,6 +21,8 @@ public class PlayerScript_js : MonoBehaviour {
 	public Transform missilePackageReceiver;
 	public Transform playerExplosionSound;
 	public Transform enemyExplosionSound;
+	[NonSerialized]
+	public static bool placeone;
 	
 	/// <summary>
 	/// These are only defaults. Values serialized in the inspector replace them.
@@ -60,6 +62,14 @@ public class PlayerScript_js : MonoBehaviour {
 		// Height is held between 2 and 52 after movement.
 		clampedY.y = Mathf.Clamp(this.transform.position.y, 2.0f, 52.0f);
 		this.transform.position = clampedY;
+		// A second finger fires a launcher while missiles are left, at most one per reload.
+		if (Input.touchCount > 1 && placeone == false && sceneManager_js.missiles > 0)
+		{
+			Instantiate(this.launcherMissile, this.launcherMissilePosition.position, this.launcherMissilePosition.rotation);
+			((sceneManager_js) this.sceneManager.GetComponent(typeof(sceneManager_js))).deleteMissiles();
+			placeone = true;
+			StartCoroutine(reload());
+		}
 	}
 	
 	/// <summary>
@@ -222,5 +232,12 @@ public class PlayerScript_js : MonoBehaviour {
 			mainMenu_js.TotalGoldAvail += sceneManager_js.gold;
 			Application.LoadLevel("scene_LoseScreen");
 		}
+	}
+	
+	public virtual IEnumerator reload ()
+	{
+		// Clears placeone 0.3 seconds after the call.
+		yield return new WaitForSeconds(0.3f);
+		placeone = false;
 	}
 }

@@ -53,6 +53,14 @@ public class PlayerScriptLVL02_js : MonoBehaviour
         transform.position=new Vector3(Mathf.Clamp(transform.position.x, leftBound-48, (rightBound+40)), transform.position.y, transform.position.z);
         // Height stays between 2 and 52.
         transform.position=new Vector3(transform.position.x, Mathf.Clamp(transform.position.y, 2, 52), transform.position.z);
+        // A second finger fires a launcher while missiles are left, at most one per reload.
+        if (Input.touchCount > 1 && placeone == false && sceneManager_js.missiles > 0)
+        {
+            Instantiate(launcherMissile, launcherMissilePosition.position, launcherMissilePosition.rotation);
+            ((sceneManager_js)sceneManager.GetComponent(typeof(sceneManager_js))).deleteMissiles();
+            placeone=true;
+            StartCoroutine(reload());
+        }
     }
 
     /// <summary>

@@ -65,6 +65,14 @@ public class PlayerScriptLVL03_js : MonoBehaviour
         Vector3 vector2 = transform.position;
         vector2.y = recalculateClampedY;
         transform.position = vector2;
+        // A second finger fires a launcher while missiles are left, at most one per reload.
+        if (Input.touchCount > 1 && !placeone && sceneManager_js.missiles > 0)
+        {
+            Instantiate(launcherMissile, launcherMissilePosition.position, launcherMissilePosition.rotation);
+            ((sceneManager_js) sceneManager.GetComponent(typeof(sceneManager_js))).deleteMissiles();
+            placeone = true;
+            StartCoroutine(reload());
+        }
     }
 
     /// <summary>
