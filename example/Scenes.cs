@@ -147,7 +147,7 @@ public static class Scenes
         var script = Target<enemyTank_js>(level, "enemyTank", 60, 8.76f, 16, 8);
         script.TankerBomb = Prefab("bomb", "bomb", 4);
         script.TankerBomb.gameObject.AddComponent<destroyerBomb_js>();
-        script.TankerBombPosition = Make("tankBombPosition", x: 60, y: 14, parent: script.transform).transform;
+        script.TankerBombPosition = Make("tankBombPosition", x: 60, y: 26.76f, parent: script.transform).transform;
     }
 
     // A bomb that flies along its own -x, removed once behind the view.
@@ -166,7 +166,7 @@ public static class Scenes
             ("tankExplosion", level.explosion), ("tankExplostionPosition", level.marker));
 
         // The helicopter comes from behind, faster than the camera, along its own -z.
-        var helicopter = Make("enemy", "enemy", -100, 30, 50, 16);
+        var helicopter = Make("enemy", "enemy", -150, 34, 50, 12);
         helicopter.transform.rotation = Quaternion.Euler(0, -90, 0);
         Add<enemyHelicopter_js>(helicopter, ("sceneManager", level.manager), ("enemySpeed", 30f), ("enemyExplosion", level.explosion),
             ("enemyExplostionPosition", helicopter.transform), ("enemyExplosionSound", level.enemySound));
