@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 // The base of TimerGUI; no member of its own is used.
 [Serializable]
