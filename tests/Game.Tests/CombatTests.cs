@@ -38,10 +38,14 @@ public class CombatTests : Play
     public void TanksDropBombsWhileThePlayerIsNearWithASharedCoolDown()
     {
         Load("scene_Level01");
-        Put("enemyTank", 50, 8.76f);
-        Put("Player", -50, 52);
+        Put("enemyTank", 100, 8.76f);
+        Put("Player", -100, 52);
         Input.touchCount = 1;
         enemyTank_js.placeone = false;
+        Run(0.5f);
+        Assert.Equal(0, Count("bomb"));
+        Put("enemyTank", 50, 8.76f);
+        Put("Player", -50, 52);
         Run(1 / 60f);
         var bomb = Get("bomb");
         var start = bomb.position;
@@ -53,18 +57,6 @@ public class CombatTests : Play
         Assert.Equal(2, Count("bomb"));
         Run(1.5f);
         Assert.False(bomb);
-    }
-
-    [Fact]
-    public void NoBombFallsWhenThePlayerIsFar()
-    {
-        Load("scene_Level01");
-        Put("enemyTank", 100, 8.76f);
-        Put("Player", -100, 52);
-        Input.touchCount = 1;
-        enemyTank_js.placeone = false;
-        Run(0.5f);
-        Assert.Equal(0, Count("bomb"));
     }
 
     [Theory]
