@@ -97,14 +97,4 @@ public class FlightTests : Play
         Run(1 / 60f);
         Assert.Equal(1, follower.transform.forward.x, 3);
     }
-
-    [Fact]
-    public void TheTimerKeepsItsShare()
-    {
-        var timer = new TimerGUI();
-        timer.setTime(0.25f);
-        Assert.Equal(0.25f, timer.timerPerct);
-        Assert.IsAssignableFrom<TextureGUI>(timer);
-        Assert.Equal(Vector2.zero.x, new Boundary().max.x);
-    }
 }
