@@ -42,6 +42,8 @@ static void Show()
     foreach (var shown in Engine.Live.Where(g => g.guiText != null)) Console.WriteLine("  " + shown.name + ": " + shown.guiText.text);
     var player = GameObject.FindWithTag("Player");
     if (player != null) Console.WriteLine("  player at " + player.transform.position);
+    var helicopter = GameObject.FindWithTag("enemy");
+    if (helicopter != null) Console.WriteLine("  helicopter at " + helicopter.transform.position);
     Console.WriteLine("  banner: " + (InMobiAndroid.banner ?? "none"));
     Console.WriteLine(FormattableString.Invariant($"  gold {sceneManager_js.gold}, missiles {sceneManager_js.missiles}, game time {sceneManager_js.gameTime}"));
     Console.WriteLine(FormattableString.Invariant($"  gold available {mainMenu_js.TotalGoldAvail}, high score {mainMenu_js.HighestScore}"));

@@ -165,10 +165,10 @@ public static class Scenes
             ("enemyExplosion", level.explosion), ("enemyExplostionPosition", level.marker), ("TankerExplostionPosition", level.marker),
             ("tankExplosion", level.explosion), ("tankExplostionPosition", level.marker));
 
-        // The helicopter comes from behind, faster than the camera, along its own -z.
-        var helicopter = Make("enemy", "enemy", -150, 34, 50, 12);
-        helicopter.transform.rotation = Quaternion.Euler(0, -90, 0);
-        Add<enemyHelicopter_js>(helicopter, ("sceneManager", level.manager), ("enemySpeed", 30f), ("enemyExplosion", level.explosion),
+        // The helicopter flies at the craft from the right along its own -z, at its own speed of 1.
+        var helicopter = Make("enemy", "enemy", 150, 34, 12, 6);
+        helicopter.transform.rotation = Quaternion.Euler(0, 90, 0);
+        Add<enemyHelicopter_js>(helicopter, ("sceneManager", level.manager), ("enemyExplosion", level.explosion),
             ("enemyExplostionPosition", helicopter.transform), ("enemyExplosionSound", level.enemySound));
         EnemyTank(level);
     }

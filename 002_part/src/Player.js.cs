@@ -170,7 +170,7 @@ public class PlayerScript_js : MonoBehaviour {
 			if (GameObject.FindWithTag("enemyFireClone") == null)
 			{
 				Instantiate(this.enemyExplosion, this.enemyExplostionPosition.position, this.enemyExplostionPosition.rotation);
-				Instantiate(this.playerExplosionSound, this.enemyExplostionPosition.position, this.enemyExplostionPosition.rotation);
+				Instantiate(this.enemyExplosionSound, this.enemyExplostionPosition.position, this.enemyExplostionPosition.rotation);
 				
 			
 			}
@@ -211,7 +211,7 @@ public class PlayerScript_js : MonoBehaviour {
 			
 			}
 			Instantiate(this.tankExplosion, tankExplostionPosition.position, tankExplostionPosition.rotation);
-			Instantiate(this.playerExplosionSound, this.enemyExplostionPosition.position, this.enemyExplostionPosition.rotation);
+			Instantiate(this.enemyExplosionSound, tankExplostionPosition.position, tankExplostionPosition.rotation);
 			yield return new WaitForSeconds(2);
 			Destroy(GameObject.FindWithTag("enemyFireClone"));
 			Vector3 tankPositionX = this.transform.position;

@@ -19,7 +19,7 @@ public class enemyHelicopter_js : MonoBehaviour
 		transform.Translate(0f, 0f, -(enemySpeed * Time.deltaTime));
 		float cameraDistance = transform.position.x - Camera.main.transform.position.x;
 		float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1f, 0f, cameraDistance)).x;
-		if (!(transform.position.x >= rightB - 70f))
+		if (!(transform.position.x < rightB - 70f))
 		{
 			return;
 		}
@@ -41,7 +41,7 @@ public class enemyHelicopter_js : MonoBehaviour
 	{
 		if (GameObject.FindWithTag("Player") != null && other.tag == "launcher")
 		{
-			Destroy(GameObject.FindWithTag("launcher"));
+			Destroy(other.gameObject);
 			Instantiate(enemyExplosion, enemyExplostionPosition.position, enemyExplostionPosition.rotation);
 			Instantiate(enemyExplosionSound, enemyExplostionPosition.position, enemyExplostionPosition.rotation);
 			sceneManager_js sceneManager_js = (sceneManager_js)sceneManager.GetComponent(typeof(sceneManager_js));

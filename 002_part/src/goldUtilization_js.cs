@@ -13,8 +13,8 @@ public class goldUtilization_js : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Runs every frame; gold 5 held over three frames adds 15.
-		goldAvailability = sceneManager_js.gold + goldAvailability;
+		// Runs every frame: the banked total plus the run's gold.
+		goldAvailability = sceneManager_js.gold + mainMenu_js.TotalGoldAvail;
 	}
 
 	public virtual void Main()

@@ -20,11 +20,11 @@ public class verticalTanker_js : MonoBehaviour
     {
         float cameraDistance = transform.position.x - Camera.main.transform.position.x;
         float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
-        // Past the same edge test, only y changes; x and z are kept.
+        // Past the same edge test, it jumps 100 to 199 units ahead of the camera at a new y; z is kept.
         if ( transform.position.x < rightB - 70 )
         {
             int randomY = UnityEngine.Random.Range(12,-12);
-            transform.position = new Vector3(transform.position.x, randomY, transform.position.z);
+            transform.position = new Vector3(Camera.main.transform.position.x + UnityEngine.Random.Range(100,200), randomY, transform.position.z);
         }
     }
     

@@ -14,7 +14,7 @@ public class CombatTests : Play
     }
 
     [Theory]
-    [InlineData("scene_Level01", "enemy", -30, 5, 1)]
+    [InlineData("scene_Level01", "enemy", 20, 5, 1)]
     [InlineData("scene_Level01", "enemyTank", 20, 5, 2)]
     [InlineData("scene_Level02", "enemyTank", 20, 5, 2)]
     [InlineData("scene_Level02", "verticalTanker", 20, 10, 2)]
@@ -117,13 +117,30 @@ public class CombatTests : Play
     }
 
     [Fact]
-    public void AVerticalTankerLeftBehindOnlyChangesHeight()
+    public void OnlyTheLauncherThatHitsTheHelicopterIsRemoved()
     {
-        Load("scene_Level02");
-        var tanker = Put("verticalTanker", -100, 31.34f);
-        var x = tanker.position.x;
+        Load("scene_Level01");
+        Put("enemy", 60, 45);
+        Fire(-10, 30);
+        Run(0.3f);
+        Fire(-10, 45);
+        Run(1);
+        Assert.Equal(1, Count("launcher"));
+        Assert.Equal(30, Get("launcher").position.y, 0);
+    }
+
+    [Theory]
+    [InlineData("scene_Level01", "enemy", 12, 49)]
+    [InlineData("scene_Level02", "verticalTanker", -12, 12)]
+    public void EnemiesLeftBehindComeBackAheadAtANewHeight(string level, string tag, float low, float high)
+    {
+        Load(level);
+        var enemy = Put(tag, -100, 31.34f);
         Run(1 / 60f);
-        Assert.Equal(x, tanker.position.x);
-        Assert.InRange(tanker.position.y, -12, 12);
+        var ahead = enemy.position.x - CameraX;
+        Assert.InRange(ahead, 99, 200);
+        Assert.InRange(enemy.position.y, low, high);
+        Run(0.5f);
+        Assert.InRange(enemy.position.x - CameraX, 60, ahead - 9);
     }
 }

@@ -66,6 +66,7 @@ public class RunTests : Play
     public void AGiftBoxGivesGoldAndANewOneDrops32SecondsLater()
     {
         Load("scene_Level01");
+        Object.Destroy(GameObject.FindWithTag("enemy"));
         Input.touchCount = 1;
         var gold = sceneManager_js.gold;
         Put("giftbox", -10, Player.position.y);
@@ -122,9 +123,9 @@ public class RunTests : Play
         Assert.InRange(float.Parse(Text("gameTimerCount")), sceneManager_js.gameTime - 2, sceneManager_js.gameTime);
         Assert.Equal("3", Text("missilesLeft_gui"));
         sceneManager_js.gold = 5;
-        goldUtilization_js.goldAvailability = 0;
+        mainMenu_js.TotalGoldAvail = 40;
         Run(10 / 60f);
-        Assert.Equal(50, goldUtilization_js.goldAvailability);
+        Assert.Equal(45, goldUtilization_js.goldAvailability);
         Object.Destroy(GameObject.FindWithTag("Player"));
         Run(1 / 60f);
         time = sceneManager_js.gameTime;
