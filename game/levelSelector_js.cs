@@ -50,12 +50,8 @@ public class levelSelector_js : MonoBehaviour
 	
 	public virtual void OnGUI (  )
 	{
-		bool truevar33; 
-		string emptystring33; 
-		truevar33 = true;
-		emptystring33 = string.Empty;
 		// Buttons have no text; their look comes entirely from the GUIStyles.
-		if (GUI.Button(new Rect(LevelOnePosition.x, LevelOnePosition.y, LevelOneWidth, LevelOneHeight), emptystring33, LevelOneButtonStyle))
+		if (GUI.Button(new Rect(LevelOnePosition.x, LevelOnePosition.y, LevelOneWidth, LevelOneHeight), string.Empty, LevelOneButtonStyle))
 		{
 			// screenLoad01_js.loadLevel is the level to play; mainCamera_js.loadLevel is loaded
 			// when the camera passes x 2000.
@@ -67,15 +63,15 @@ public class levelSelector_js : MonoBehaviour
 		}
 		// The locked and unlocked buttons share one rect; only one is drawn, depending on the
 		// flag.
-		if(Level2Locked == truevar33){
-			if (GUI.Button(new Rect(LevelTwoPosition.x, LevelTwoPosition.y, LevelTwoWidth, LevelTwoHeight), emptystring33, Level2LockedStyle))
+		if(Level2Locked == true){
+			if (GUI.Button(new Rect(LevelTwoPosition.x, LevelTwoPosition.y, LevelTwoWidth, LevelTwoHeight), string.Empty, Level2LockedStyle))
 			{
 				print("Finish Level 01 to Unlock!");
 			}
 		}
 		if (Level2Locked == false)
 		{
-			if (GUI.Button(new Rect(LevelTwoPosition.x, LevelTwoPosition.y, LevelTwoWidth, LevelTwoHeight), emptystring33, LevelTwoButtonStyle))
+			if (GUI.Button(new Rect(LevelTwoPosition.x, LevelTwoPosition.y, LevelTwoWidth, LevelTwoHeight), string.Empty, LevelTwoButtonStyle))
 			{
 				screenLoad01_js.loadLevel = "scene_Level02";
 				mainCamera_js.loadLevel = "scene_Level03";
@@ -83,15 +79,15 @@ public class levelSelector_js : MonoBehaviour
 				Application.LoadLevel("Scene_screenLoad");
 			}
 		}
-		if(Level3Locked == truevar33){
-			if (GUI.Button(new Rect(LevelThreePosition.x, LevelThreePosition.y, LevelThreeWidth, LevelThreeHeight), emptystring33, Level3LockedStyle))
+		if(Level3Locked == true){
+			if (GUI.Button(new Rect(LevelThreePosition.x, LevelThreePosition.y, LevelThreeWidth, LevelThreeHeight), string.Empty, Level3LockedStyle))
 			{
 				print("Finish Level 02 to Unlock!");
 			}
 		}
 		if (Level3Locked == false)
 		{
-			if (GUI.Button(new Rect(LevelThreePosition.x, LevelThreePosition.y, LevelThreeWidth, LevelThreeHeight), emptystring33, LevelThreeButtonStyle))
+			if (GUI.Button(new Rect(LevelThreePosition.x, LevelThreePosition.y, LevelThreeWidth, LevelThreeHeight), string.Empty, LevelThreeButtonStyle))
 			{
 				// Level three loads its scene directly; screenLoad01_js.loadLevel is set to
 				// MainMenu.

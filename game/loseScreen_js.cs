@@ -38,15 +38,13 @@ public class loseScreen_js : MonoBehaviour
 	
 	public virtual void OnGUI (  )
 	{
-		string emptystring34;
-		emptystring34 = string.Empty;
-		if (GUI.Button(new Rect(newGamePosition.x, newGamePosition.y, newGameWidth, newGameHeight), emptystring34, mainMenuButtonStyle))
+		if (GUI.Button(new Rect(newGamePosition.x, newGamePosition.y, newGameWidth, newGameHeight), string.Empty, mainMenuButtonStyle))
 		{
 			Application.LoadLevel("MainMenu");
 		}
 		// Restarts through the loading screen, replaying the level still held in
 		// screenLoad01_js.loadLevel.
-		if (GUI.Button(new Rect(quitPosition.x, quitPosition.y, quitWidth, quitHeight), emptystring34, restartButtonStyle))
+		if (GUI.Button(new Rect(quitPosition.x, quitPosition.y, quitWidth, quitHeight), string.Empty, restartButtonStyle))
 		{
 			screenLoad01_js.gameCounter = 3;
 			Application.LoadLevel("Scene_screenLoad");
