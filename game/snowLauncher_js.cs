@@ -30,11 +30,11 @@ public class snowLauncher_js : MonoBehaviour
 		// projected at this object's depth.
 		float cameraDistance = transform.position.x - Camera.main.transform.position.x;
 		// World x of the viewport's right edge (viewport x = 1) at that depth.
-		float leftB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
+		float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
 		GameObject playerObject;
-		float distanceX = 0;
+		float playerDistance = 0;
 		// Repositions once this object is more than 90 units left of that edge.
-		if (!(transform.position.x >= leftB - 90))
+		if (!(transform.position.x >= rightB - 90))
 		{
 			// The int overload of Random.Range excludes the maximum, so the offset is 100 to 199
 			// units ahead of the camera.
@@ -47,17 +47,17 @@ public class snowLauncher_js : MonoBehaviour
 		if (playerObject != null)
 		{
 			// Full 3D distance, not only x. With no Player it stays 0, so both drops trigger.
-			distanceX = Vector3.Distance(transform.position, playerObject.transform.position);
+			playerDistance = Vector3.Distance(transform.position, playerObject.transform.position);
 		}
 		// The first point fires within 120 units, and the second only within 90, so the two drops
 		// are staggered.
-		if (!(distanceX >= 120) && !firstPlaceone)
+		if (!(playerDistance >= 120) && !firstPlaceone)
 		{
 			UnityEngine.Object.Instantiate(SnowBallBomb, FirstSnowBallPosition.position, FirstSnowBallPosition.rotation);
 			firstPlaceone = true;
 			StartCoroutine(firstReload());
 		}
-		if (!(distanceX >= 90) && !secondPlaceOne)
+		if (!(playerDistance >= 90) && !secondPlaceOne)
 		{
 			UnityEngine.Object.Instantiate(SnowBallBomb, SecondSnowBallPosition.position, SecondSnowBallPosition.rotation);
 			secondPlaceOne = true;

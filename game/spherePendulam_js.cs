@@ -16,16 +16,14 @@ public class spherePendulam_js : MonoBehaviour
 	public virtual void Update ()
 	{
 		float cameraDistance = transform.position.x - Camera.main.transform.position.x;
-		float leftB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
-		if (!(transform.position.x >= leftB - 90))
+		float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
+		if (!(transform.position.x >= rightB - 90))
 		{
 			// The offset is 100 to 199 units, because the int Random.Range excludes the maximum.
 			float resetpos = Camera.main.transform.position.x + UnityEngine.Random.Range(100, 200);
 			transform.position = new Vector3(resetpos, transform.position.y, transform.position.z);
-			int zPos = 0;
-			transform.position = new Vector3(transform.position.x, transform.position.y, zPos);
-			float heightVal = 53.85732f;
-			transform.position = new Vector3(transform.position.x, heightVal, transform.position.z);
+			transform.position = new Vector3(transform.position.x, transform.position.y, 0);
+			transform.position = new Vector3(transform.position.x, 53.85732f, transform.position.z);
 		}
 	}
 	

@@ -23,11 +23,11 @@ public class verticalDoubleTanker_js : MonoBehaviour
 	public virtual void Update ()
 	{
 		float cameraDistance = transform.position.x - Camera.main.transform.position.x;
-		float leftB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
+		float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
 		GameObject playerObject;
-		float distanceX = 0;
+		float playerDistance = 0;
 		// The reset margin here is 70, tighter than the 90 used by the launchers.
-		if (!(transform.position.x >= leftB - 70))
+		if (!(transform.position.x >= rightB - 70))
 		{
 			// The offset is 100 to 199 units ahead of the camera.
 			float resetpos = Camera.main.transform.position.x + UnityEngine.Random.Range(100, 200);
@@ -39,9 +39,9 @@ public class verticalDoubleTanker_js : MonoBehaviour
 		if (playerObject != null)
 		{
 			// If no Player is found, the distance stays 0 and both bombs drop.
-			distanceX = Vector3.Distance(transform.position, playerObject.transform.position);
+			playerDistance = Vector3.Distance(transform.position, playerObject.transform.position);
 		}
-		if (!(distanceX >= 120) && !placeone)
+		if (!(playerDistance >= 120) && !placeone)
 		{
 			// Both bombs are spawned together under the one flag.
 			UnityEngine.Object.Instantiate(UpperTankerBomb, UpperTankerBombPosition.position, UpperTankerBombPosition.rotation);
