@@ -23,18 +23,15 @@ public class enemyHelicopter_js : MonoBehaviour
 		{
 			return;
 		}
-		float newX = rightB + 70f;
-		Vector3 position = transform.position;
-		position.x = newX;
-		transform.position = position;
-		int newZ = 0;
-		Vector3 position2 = transform.position;
-		position2.z = newZ;
-		transform.position = position2;
-		int newY = UnityEngine.Random.Range(12, 50);
-		Vector3 position3 = transform.position;
-		position3.y = newY;
-		transform.position = position3;
+		Vector3 positionX = transform.position;
+		positionX.x = rightB + 70f;
+		transform.position = positionX;
+		Vector3 positionZ = transform.position;
+		positionZ.z = 0;
+		transform.position = positionZ;
+		Vector3 positionY = transform.position;
+		positionY.y = UnityEngine.Random.Range(12, 50);
+		transform.position = positionY;
 	}
 
 	public virtual IEnumerator OnTriggerEnter(Collider other)
@@ -52,18 +49,15 @@ public class enemyHelicopter_js : MonoBehaviour
 			Destroy(GameObject.FindWithTag("enemySound"));
 			float cameraDistance = transform.position.x - Camera.main.transform.position.x;
 			float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1f, 0f, cameraDistance)).x;
-			float newX = rightB + 70f;
-			Vector3 position = transform.position;
-			position.x = newX;
-			transform.position = position;
-			int newZ = 0;
-			Vector3 position2 = transform.position;
-			position2.z = newZ;
-			transform.position = position2;
-			int newY = UnityEngine.Random.Range(12, 50);
-			Vector3 position3 = transform.position;
-			position3.y = newY;
-			transform.position = position3;
+			Vector3 positionX = transform.position;
+			positionX.x = rightB + 70f;
+			transform.position = positionX;
+			Vector3 positionZ = transform.position;
+			positionZ.z = 0;
+			transform.position = positionZ;
+			Vector3 positionY = transform.position;
+			positionY.y = UnityEngine.Random.Range(12, 50);
+			transform.position = positionY;
 		}
 	}
 

@@ -32,18 +32,16 @@ public class js_missiles : MonoBehaviour
             // Depth is taken from player before the wait, so player must be assigned.
             float cameraDistance = player.transform.position.x - Camera.main.transform.position.x;
             yield return new WaitForSeconds(5);
-            Vector3 pos = transform.position;
-            int a = 70;
-            pos.y = a;
-            transform.position = pos;
+            Vector3 positionY = transform.position;
+            positionY.y = 70;
+            transform.position = positionY;
             float leftBoundary = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, cameraDistance)).x;
             float rightBoundary = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
             // x falls between the left edge + 50 and the right edge + 50, so a missile can start
             // up to 50 units past the right edge.
-            float deneme = UnityEngine.Random.Range(leftBoundary + 50, rightBoundary + 50);
-            Vector3 pos2 = transform.position;
-            pos2.x = deneme;
-            transform.position = pos2;
+            Vector3 positionX = transform.position;
+            positionX.x = UnityEngine.Random.Range(leftBoundary + 50, rightBoundary + 50);
+            transform.position = positionX;
         }
     }
 }

@@ -40,8 +40,6 @@ public class verticalDoubleTanks_js : MonoBehaviour
 			// FindWithTag returns one object, so each call removes at most one tagged instance.
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("enemyFireClone"));
 			UnityEngine.Object.Destroy(GameObject.FindWithTag("enemySound"));
-			float cameraDistance = transform.position.x - Camera.main.transform.position.x;
-			float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
 			// The tank reappears 100 to 199 units ahead of the camera, at the same height and z
 			// that the tanker script uses.
 			float resetpos = Camera.main.transform.position.x + UnityEngine.Random.Range(100, 200);

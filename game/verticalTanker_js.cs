@@ -50,8 +50,6 @@ public class verticalTanker_js : MonoBehaviour
             // hit.
             Destroy( GameObject.FindWithTag("enemyFireClone") );
             Destroy( GameObject.FindWithTag("enemySound") );
-            float cameraDistance = transform.position.x - Camera.main.transform.position.x;
-            float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
             // Respawns 100 to 199 units ahead of the camera, with the same fixed y and z as
             // verticalTank_js.
             float randomX = Camera.main.transform.position.x + UnityEngine.Random.Range(100,200);
