@@ -56,15 +56,13 @@ public class PlayerScriptLVL03_js : MonoBehaviour
         float rightB = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, cameraDistance)).x;
         // The margins let the aircraft go 48 units past the left edge and 40 past the right before
         // being held.
-        float recalculateClampedX = Mathf.Clamp(transform.position.x, leftB - 48, rightB + 40);
-        Vector3 vector = transform.position;
-        vector.x = recalculateClampedX;
-        transform.position = vector;
+        Vector3 clampedX = transform.position;
+        clampedX.x = Mathf.Clamp(transform.position.x, leftB - 48, rightB + 40);
+        transform.position = clampedX;
         // Height is held between 2 and 52 world units, independent of the camera.
-        float recalculateClampedY = Mathf.Clamp(transform.position.y, 2, 52);
-        Vector3 vector2 = transform.position;
-        vector2.y = recalculateClampedY;
-        transform.position = vector2;
+        Vector3 clampedY = transform.position;
+        clampedY.y = Mathf.Clamp(transform.position.y, 2, 52);
+        transform.position = clampedY;
         // A second finger fires a launcher while missiles are left, at most one per reload.
         if (Input.touchCount > 1 && !placeone && sceneManager_js.missiles > 0)
         {
