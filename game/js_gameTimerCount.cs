@@ -8,6 +8,6 @@ public class js_gameTimerCount : MonoBehaviour
     public void Awake()
     {
         // Boo string addition turns the int 0 into the text "0".
-        guiText.text = RuntimeServices.op_Addition(string.Empty, (object)0);
+        guiText.text = RuntimeServices.op_Addition(string.Empty, 0);
     }
 }

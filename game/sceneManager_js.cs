@@ -40,8 +40,8 @@ public class sceneManager_js : MonoBehaviour
     public void Update()
     {  
         // Both objects are looked up by name every frame and must exist with a GUIText.
-        GameObject.Find("missilesLeft_gui").guiText.text =  RuntimeServices.op_Addition(string.Empty, (object)missiles);
-        GameObject.Find("gameTimerCount").guiText.text =  RuntimeServices.op_Addition(string.Empty, (object)gameTime);
+        GameObject.Find("missilesLeft_gui").guiText.text =  RuntimeServices.op_Addition(string.Empty, missiles);
+        GameObject.Find("gameTimerCount").guiText.text =  RuntimeServices.op_Addition(string.Empty, gameTime);
     }
 
     public void CountDown()
