@@ -30,10 +30,10 @@ public class verticalDoubleTanks_js : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(other.gameObject);
 			UnityEngine.Object.Instantiate(enemyExplosionSound, tankExplostionPosition.position, tankExplostionPosition.rotation);
-			Transform newBombObject = null;
-			newBombObject = (UnityEngine.Transform) UnityEngine.Object.Instantiate(tankExplosion, tankExplostionPosition.position, tankExplostionPosition.rotation);
+			Transform newExplosionObject = null;
+			newExplosionObject = (UnityEngine.Transform) UnityEngine.Object.Instantiate(tankExplosion, tankExplostionPosition.position, tankExplostionPosition.rotation);
 			// Parenting keeps the explosion moving with the tank when it is repositioned.
-			newBombObject.transform.parent = transform;
+			newExplosionObject.transform.parent = transform;
 			((sceneManager_js) sceneManager.GetComponent(typeof(sceneManager_js))).addBonusGoldPlus();
 			// Gives the explosion 2 seconds before cleanup and the jump ahead.
 			yield return new WaitForSeconds(2);

@@ -37,10 +37,10 @@ public class verticalTanker_js : MonoBehaviour
         {
             Destroy(other.gameObject);
             Instantiate(enemyExplosionSound, tankExplostionPosition.position, tankExplostionPosition.rotation);
-            Transform newBombObject = null;
-            newBombObject = (Transform)Instantiate(tankExplosion, tankExplostionPosition.position, tankExplostionPosition.rotation);
+            Transform newExplosionObject = null;
+            newExplosionObject = (Transform)Instantiate(tankExplosion, tankExplostionPosition.position, tankExplostionPosition.rotation);
             // Parented so the explosion moves with the tanker through the wait and the jump below.
-            newBombObject.transform.parent = transform;
+            newExplosionObject.transform.parent = transform;
             // sceneManager must carry a sceneManager_js component.
             sceneManager_js sceneManagerJS =  (sceneManager_js)sceneManager.GetComponent(typeof(sceneManager_js));
             sceneManagerJS.addBonusGoldPlus();
